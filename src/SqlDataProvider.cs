@@ -29,7 +29,7 @@ namespace ElmeTo.DNN.Modules.ElroVan.Data
 		public SqlDataProvider()
 		{
 			// Read the configuration specific information for this provider
-			Provider objProvider = ((Provider)(_providerConfiguration.Providers[_providerConfiguration.DefaultProvider]));
+			Provider objProvider = (Provider)_providerConfiguration.Providers[_providerConfiguration.DefaultProvider];
 
             // A named app setting takes precedence; the inline connectionString attribute is used
             // only when the name or its setting is empty.
