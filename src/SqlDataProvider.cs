@@ -103,7 +103,7 @@ namespace ElmeTo.DNN.Modules.ElroVan.Data
 
         #endregion
 
-        #region "Public Methods"
+        #region Public Methods
 
         public override IDataReader ListElroVan(int moduleId)
         {
