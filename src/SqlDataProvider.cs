@@ -44,9 +44,7 @@ namespace ElmeTo.DNN.Modules.ElroVan.Data
             _providerPath = objProvider.Attributes["providerPath"];
 			_objectQualifier = objProvider.Attributes["objectQualifier"];
 
-			// Both sides of the non-short-circuit & are evaluated, so a missing objectQualifier
-			// attribute (null) would throw on EndsWith rather than be skipped.
-			if (_objectQualifier != "" & _objectQualifier.EndsWith("_") == false)
+			if (_objectQualifier != "" && _objectQualifier.EndsWith("_") == false)
 			{
 				// The trailing underscore lets the qualifier be prefixed straight onto procedure
 				// names, e.g. "dnn" becomes "dnn_" giving "dnn_ElroVanList".
@@ -54,7 +52,7 @@ namespace ElmeTo.DNN.Modules.ElroVan.Data
 			}
             _databaseOwner = objProvider.Attributes["databaseOwner"];
 
-            if (_databaseOwner != "" & _databaseOwner.EndsWith(".") == false)
+            if (_databaseOwner != "" && _databaseOwner.EndsWith(".") == false)
             {
                 // The trailing dot makes the owner a schema prefix, e.g. "dbo" becomes "dbo."
                 // giving "dbo.dnn_ElroVanList".
